@@ -19,7 +19,7 @@ public class TeethScreen : GameScreen {
 		theMap.RemoveControls();
 	}
 	public void OpenHelp() {
-		// Each call builds a new HelpMenu without removing the controls of any existing one.
+		CloseHelp();
 		theHelp = new HelpMenu();
 	}
 	public void CloseHelp() {
