@@ -117,7 +117,7 @@ namespace UnityEngine {
 		public Material material;
 		internal override Component CopyTo(GameObject owner) {
 			MeshRenderer copy = (MeshRenderer)base.CopyTo(owner);
-			copy.material = new Material { name = material.name, color = material.color };
+			copy.material = new Material { color = material.color };
 			return copy;
 		}
 	}
