@@ -121,10 +121,10 @@ public class SoundManager : MonoBehaviour {
 			if(idx == playingBackIdx) {
 				if(playingVolume != vol) {
 					changeVolume = vol;
+					// Requesting the track that is already playing at another volume cancels any
+					// pending fade-in so the volume change path in CheckBackgroundFade takes over.
+					totalFadeTime = -1.0f;
 				}
-				// Requesting the track that is already playing cancels any pending fade-in so the
-				// volume change path in CheckBackgroundFade takes over.
-				totalFadeTime = -1.0f;
 			}
 			else {
 				totalFadeTime = fadetime;
@@ -149,15 +149,15 @@ public class SoundManager : MonoBehaviour {
 			Debug.LogError("Audio source does not exist");
 			return false;
 		}
-		if(playingBackground.isPlaying) {
-			playingBackground.Stop();
-		}
 		// idx must be within backgroundNames, which must be set before any music is played.
 		string fName = backgroundNames[idx];
 		AudioClip newClip = Resources.Load(fName) as AudioClip;
 		if(newClip == null) {
 			Debug.LogError("Error loading music " + fName);
 			return false;
+		}
+		if(playingBackground.isPlaying) {
+			playingBackground.Stop();
 		}
 		playingBackground.clip = newClip;
 		playingBackground.loop = loop;
@@ -207,7 +207,9 @@ public class SoundManager : MonoBehaviour {
 				else {
 					fade = 0.5f;
 				}
-				ForcePlay(requestedBackIdx, fade, requestedVolume, true);
+				if(!ForcePlay(requestedBackIdx, fade, requestedVolume, true)) {
+					requestedBackIdx = playingBackIdx;
+				}
 			}
 			else {
 				// Linear fade-out: with playingVolume 0.6, totalFadeTime 2 and 0.5 s left, volume
@@ -220,7 +222,6 @@ public class SoundManager : MonoBehaviour {
 			currFadetime -= elapsed;
 			if(currFadetime < 0.0f) {
 				playingBackground.volume = playingVolume;
-				changeVolume = -1.0f;
 				totalFadeTime = -1.0f;
 			}
 			else {

@@ -45,7 +45,9 @@ public class SoundManagerTests : Fixture {
 
 		sound.PlayBackground(0, 2.0f, 0.6f, true);
 		Assert.Equal(0.0f, music.volume);
-		sound.UpdateSoundManager(1.5f);
+		sound.UpdateSoundManager(1.0f);
+		sound.PlayBackground(0, 2.0f, 0.6f, true);
+		sound.UpdateSoundManager(0.5f);
 		Assert.Equal(0.45f, music.volume, 4);
 		sound.UpdateSoundManager(1.0f);
 		Assert.Equal(0.6f, music.volume, 4);
