@@ -100,8 +100,6 @@ public class SoundManager : MonoBehaviour {
     	source.volume = volume;
 	}
 	public void ChangeVolume(float vol, float spd) {
-		float mult = 1.0f;
-		vol *= mult;
 		fadeSpeed = spd;
 		// changeVolume stays at -1 (no change pending) when the target already equals the current
 		// volume; CheckBackgroundFade then ramps towards it at spd volume units per second.
@@ -114,8 +112,6 @@ public class SoundManager : MonoBehaviour {
 	/// fades the old track out over fadetime and then starts the new one.
 	/// </summary>
 	public void PlayBackground(int idx, float fadetime, float vol, bool loop) {
-		float mult = 1.0f;
-		vol *= mult;
 		if(game.SOUND_OFF || game.MUSIC_OFF) { return; }
 		if(playingBackground.isPlaying) {
 			if(idx == playingBackIdx) {
